@@ -23,7 +23,7 @@ public class ApplicationManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        
+        InitManagers();
     }
 
     // Update is called once per frame

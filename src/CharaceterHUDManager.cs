@@ -50,7 +50,7 @@ public class CharaceterHUDManager : MonoBehaviour
         {
             if(hud.characterName == name)
             {
-
+                hud.GetCCReference().hp -= damageAmount;
             }
         }
     }
@@ -61,7 +61,7 @@ public class CharaceterHUDManager : MonoBehaviour
         {
             if (hud.characterName == name)
             {
-
+                hud.GetCCReference().mp += mpAmount;
             }
         }
     }

@@ -19,6 +19,11 @@ public class CharacterHUD : MonoBehaviour
         characterController = cc;
     }
 
+    public CharacterController GetCCReference()
+    {
+        return characterController;
+    }
+
     void Update()
     {
         // The float cast avoids integer division; hp 30 of maxHP 120 gives 0.25. A maxHP of zero
