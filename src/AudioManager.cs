@@ -76,6 +76,7 @@ public class AudioManager : MonoBehaviour
     }
     void PlayFireSound()
     {
+        FireAudioSource.DOKill();
         FireAudioSource.Play();
         // Volume is zeroed after Play so the fade always starts from silence.
         FireAudioSource.volume = 0;
@@ -83,7 +84,7 @@ public class AudioManager : MonoBehaviour
     }
     void StopFireSound()
     {
-        // The source stops only once the one second fade completes.
+        // The source stops only once the one second fade completes; a fire that starts before then kills the fade.
         FireAudioSource.DOFade(0, 1).OnComplete(() => FireAudioSource.Stop());
 
     }

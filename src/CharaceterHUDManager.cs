@@ -16,7 +16,10 @@ public class CharaceterHUDManager : MonoBehaviour
         // changes; hand edits to them are overwritten.
         charactersHUDs = GetComponentsInChildren<CharacterHUD>();
 
-        characterInfos = AlliesParentGO.GetComponentsInChildren<CharacterController>();
+        if (AlliesParentGO)
+        {
+            characterInfos = AlliesParentGO.GetComponentsInChildren<CharacterController>();
+        }
     }
 
     /// <summary>

@@ -14,6 +14,7 @@ namespace DG.Tweening
         readonly double start = Host.now;
         readonly float duration;
         readonly Action<float> apply;
+        internal object target;
         Ease ease;
         Action onComplete;
 
@@ -35,6 +36,8 @@ namespace DG.Tweening
             onComplete = action;
             return this;
         }
+
+        internal static void Kill(object target) => running.RemoveAll(t => t.target == target);
 
         internal static void Step()
         {
@@ -62,8 +65,11 @@ namespace DG.Tweening
         public static Tween DOFade(this AudioSource target, float endValue, float duration)
         {
             float from = target.volume;
-            return new Tween(duration, p => target.volume = from + (endValue - from) * p);
+            return new Tween(duration, p => target.volume = from + (endValue - from) * p) { target = target };
         }
+
+        // Stops the target's tweens where they stand, without their OnComplete.
+        public static void DOKill(this Component target) => Tween.Kill(target);
 
         public static Tween DOScale(this Transform target, float endValue, float duration)
         {
