@@ -14,14 +14,15 @@ namespace DG.Tweening
         readonly double start = Host.now;
         readonly float duration;
         readonly Action<float> apply;
-        internal object target;
+        readonly object target;
         Ease ease;
         Action onComplete;
 
-        internal Tween(float duration, Action<float> apply)
+        internal Tween(float duration, Action<float> apply, object target = null)
         {
             this.duration = duration;
             this.apply = apply;
+            this.target = target;
             running.Add(this);
         }
 
@@ -65,7 +66,7 @@ namespace DG.Tweening
         public static Tween DOFade(this AudioSource target, float endValue, float duration)
         {
             float from = target.volume;
-            return new Tween(duration, p => target.volume = from + (endValue - from) * p) { target = target };
+            return new Tween(duration, p => target.volume = from + (endValue - from) * p, target);
         }
 
         // Stops the target's tweens where they stand, without their OnComplete.
@@ -74,7 +75,7 @@ namespace DG.Tweening
         public static Tween DOScale(this Transform target, float endValue, float duration)
         {
             Vector3 from = target.localScale;
-            return new Tween(duration, p => target.localScale = from + (Vector3.one * endValue - from) * p);
+            return new Tween(duration, p => target.localScale = from + (Vector3.one * endValue - from) * p, target);
         }
     }
 
