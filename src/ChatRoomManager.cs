@@ -37,41 +37,27 @@ public class ChatRoomManager : MonoBehaviour
             case ChatRoomMessageType.HealMeFirst:
                 // A null prefab field makes Instantiate throw, so every field used below must be
                 // assigned in the inspector.
-                GameObject go = Instantiate(HealMeFirstPrefabs, ContentParent);
-                ChatRoomMessage msg = go.GetComponent<ChatRoomMessage>();
-                msg.senderName = senderName;
+                Instantiate(HealMeFirstPrefabs, ContentParent).GetComponent<ChatRoomMessage>().senderName = senderName;
                 break;
             case ChatRoomMessageType.UseYourSkills:
-                GameObject go1 = Instantiate(UseYourSkills, ContentParent);
-                ChatRoomMessage msg1 = go1.GetComponent<ChatRoomMessage>();
-                msg1.senderName = senderName;
+                Instantiate(UseYourSkills, ContentParent).GetComponent<ChatRoomMessage>().senderName = senderName;
                 break;
             case ChatRoomMessageType.Noob:
-                GameObject go2 = Instantiate(Noob, ContentParent);
-                ChatRoomMessage msg2 = go2.GetComponent<ChatRoomMessage>();
-                msg2.senderName = senderName;
+                Instantiate(Noob, ContentParent).GetComponent<ChatRoomMessage>().senderName = senderName;
                 break;
             case ChatRoomMessageType.SlowHand:
-                GameObject go3 = Instantiate(SlowHand, ContentParent);
-                ChatRoomMessage msg3 = go3.GetComponent<ChatRoomMessage>();
-                msg3.senderName = senderName;
+                Instantiate(SlowHand, ContentParent).GetComponent<ChatRoomMessage>().senderName = senderName;
                 break;
             case ChatRoomMessageType.HealTheWrongGuy:
-                GameObject go4 = Instantiate(HealTheWrongGuy, ContentParent);
-                ChatRoomMessage msg4 = go4.GetComponent<ChatRoomMessage>();
-                msg4.senderName = senderName;
+                Instantiate(HealTheWrongGuy, ContentParent).GetComponent<ChatRoomMessage>().senderName = senderName;
                 break;
             case ChatRoomMessageType.RecoverStun:
-                GameObject go5 = Instantiate(RecoverStun, ContentParent);
-                ChatRoomMessage msg5 = go5.GetComponent<ChatRoomMessage>();
-                msg5.senderName = senderName;
+                Instantiate(RecoverStun, ContentParent).GetComponent<ChatRoomMessage>().senderName = senderName;
                 break;
             // The last handled type; the three HealMeFirstPrefabs7 to 9 fields are never
             // instantiated here.
             case ChatRoomMessageType.AssBurning:
-                GameObject go6 = Instantiate(AssBurning, ContentParent);
-                ChatRoomMessage msg6 = go6.GetComponent<ChatRoomMessage>();
-                msg6.senderName = senderName;
+                Instantiate(AssBurning, ContentParent).GetComponent<ChatRoomMessage>().senderName = senderName;
                 break;
         }
     }
