@@ -15,9 +15,7 @@ public class ChatRoomMessage : MonoBehaviour
     void Start()
     {
         // Reads the prefab text, so "Heal me" from "Ann" becomes "Ann : Heal me".
-        string str = text.text;
-        str = senderName + " : " + str;
-        text.text = str;
+        text.text = senderName + " : " + text.text;
     }
 
     // Update is called once per frame
